@@ -1,0 +1,7 @@
+using System;
+
+[Serializable]
+public partial class LevelStatus
+{
+    public static Player player;
+}
