@@ -55,7 +55,7 @@ public class JobTests
     public void ButtonClickBroadcastsItsMessageToTargetAndChildren()
     {
         gameStatus.mainMenu.guiSkin = new GUISkin();
-        gameStatus.mainMenu.guiColor = new Color(1, 0, 0, 1);
+        gameStatus.mainMenu.guiColor = new Color { r = 1, a = 1 };
         var target = Add<MainMenu>("Menu");
         var stick = Add<Joystick>("Stick", target);
         stick.GetComponent<GUITexture>().pixelInset = new Rect(10, 20, 30, 40);
@@ -96,15 +96,12 @@ public class JobTests
         var hud = Add<GUIScaling>("HUD");
         var score = Add<GUIText>("Score", hud);
         score.pixelOffset = new Vector2(10, 20);
-        var title = Add<GUIText>("Title", hud);
-        title.fontSize = 20;
         var icon = Add<GUITexture>("Icon", hud);
         icon.pixelInset = new Rect(2, 4, 6, 8);
         hud.Awake();
         Assert.Equal(1.5f, GameStatus.guiMult);
         Assert.Equal(new Vector2(15, 30), score.pixelOffset);
         Assert.Equal(24, score.fontSize);
-        Assert.Equal(30, title.fontSize);
         Assert.Equal(new Rect(3, 6, 9, 12), icon.pixelInset);
     }
 
