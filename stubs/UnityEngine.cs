@@ -76,12 +76,11 @@ namespace UnityEngine
         /// <summary>Every object made so far: the loaded scene.</summary>
         public static readonly List<GameObject> all = new List<GameObject>();
         internal readonly List<Component> components = new List<Component>();
-        public string name, tag = "Untagged";
+        public string tag = "Untagged";
         public readonly Transform transform;
 
         public GameObject(string name)
         {
-            this.name = name;
             transform = new Transform { gameObject = this };
             all.Add(this);
         }
