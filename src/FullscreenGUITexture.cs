@@ -18,8 +18,8 @@ public partial class FullscreenGUITexture : UnityEngine.MonoBehaviour
         // Centre of the viewport. A zero x/y scale leaves pixelInset alone to set the on-screen
         // size.
         transform.position = new UnityEngine.Vector3(0.5f, 0.5f, -1f);
-        transform.localScale = new UnityEngine.Vector3((float) 0, (float) 0, 1f);
-        gui = (UnityEngine.GUITexture) GetComponent<UnityEngine.GUITexture>();
+        transform.localScale = new UnityEngine.Vector3(0f, 0f, 1f);
+        gui = GetComponent<UnityEngine.GUITexture>();
         if (gui.texture != null)
         {
             UnityEngine.Rect inset = gui.pixelInset;
@@ -48,7 +48,7 @@ public partial class FullscreenGUITexture : UnityEngine.MonoBehaviour
         float screenAspect = width / height;
         // Inscribed on a 1920x1080 screen with tK 1.33: height fills, giving a 1440x1080 rect at
         // (-720, -540). Otherwise the width fills.
-        gui.pixelInset = !(inscribed ? screenAspect > tK : screenAspect < tK) ? new UnityEngine.Rect(-UnityEngine.Screen.width * 0.5f, -(UnityEngine.Screen.width / tK) * 0.5f, (float) UnityEngine.Screen.width, UnityEngine.Screen.width / tK) : new UnityEngine.Rect(-UnityEngine.Screen.height * tK * 0.5f, -UnityEngine.Screen.height * 0.5f, UnityEngine.Screen.height * tK, (float) UnityEngine.Screen.height);
+        gui.pixelInset = !(inscribed ? screenAspect > tK : screenAspect < tK) ? new UnityEngine.Rect(-UnityEngine.Screen.width * 0.5f, -(UnityEngine.Screen.width / tK) * 0.5f, UnityEngine.Screen.width, UnityEngine.Screen.width / tK) : new UnityEngine.Rect(-UnityEngine.Screen.height * tK * 0.5f, -UnityEngine.Screen.height * 0.5f, UnityEngine.Screen.height * tK, UnityEngine.Screen.height);
     }
 
     public virtual void Main()

@@ -33,14 +33,14 @@ public partial class GUIButton : UnityEngine.MonoBehaviour
         UnityEngine.GUI.color = gameStatus.mainMenu.guiColor;
         // The rect centres the button on clamped viewport fractions, e.g. x 0.5 on an 800-pixel
         // screen with width 64 gives left 368.
-        if (text != string.Empty && UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Mathf.Clamp01(x) * UnityEngine.Screen.width - buttonWidth * 0.5f, UnityEngine.Mathf.Clamp01(y) * UnityEngine.Screen.height - buttonHeight * 0.5f, buttonWidth, buttonHeight), new UnityEngine.GUIContent(text), (UnityEngine.GUIStyle) guiStyle))
+        if (text != string.Empty && UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Mathf.Clamp01(x) * UnityEngine.Screen.width - buttonWidth * 0.5f, UnityEngine.Mathf.Clamp01(y) * UnityEngine.Screen.height - buttonHeight * 0.5f, buttonWidth, buttonHeight), new UnityEngine.GUIContent(text), guiStyle))
         {
             // The message reaches target and all its children. No error is raised if nothing
             // handles it.
             if (target != null && message != string.Empty)
                 target.BroadcastMessage(message, UnityEngine.SendMessageOptions.DontRequireReceiver);
         }
-        else if (texture != null && UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Mathf.Clamp01(x) * UnityEngine.Screen.width - buttonWidth * 0.5f, UnityEngine.Mathf.Clamp01(y) * UnityEngine.Screen.height - buttonHeight * 0.5f, buttonWidth, buttonHeight), new UnityEngine.GUIContent(texture), (UnityEngine.GUIStyle) guiStyle))
+        else if (texture != null && UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Mathf.Clamp01(x) * UnityEngine.Screen.width - buttonWidth * 0.5f, UnityEngine.Mathf.Clamp01(y) * UnityEngine.Screen.height - buttonHeight * 0.5f, buttonWidth, buttonHeight), new UnityEngine.GUIContent(texture), guiStyle))
         {
             if (target != null && message != string.Empty)
                 target.BroadcastMessage(message, UnityEngine.SendMessageOptions.DontRequireReceiver);

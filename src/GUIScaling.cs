@@ -21,11 +21,11 @@ public partial class GUIScaling : UnityEngine.MonoBehaviour
             return ;
         gameStatus.CalculateGUIMult();
         // Empty inspector arrays are filled from children, including inactive ones.
-        if (UnityScript.Lang.Extensions.get_length((System.Array) texts) == 0)
+        if (UnityScript.Lang.Extensions.get_length(texts) == 0)
             texts = gameObject.GetComponentsInChildren<UnityEngine.GUIText>(true);
-        if (UnityScript.Lang.Extensions.get_length((System.Array) textures) == 0)
+        if (UnityScript.Lang.Extensions.get_length(textures) == 0)
             textures = gameObject.GetComponentsInChildren<UnityEngine.GUITexture>(true);
-        if (UnityScript.Lang.Extensions.get_length((System.Array) joysticks) == 0)
+        if (UnityScript.Lang.Extensions.get_length(joysticks) == 0)
             joysticks = gameObject.GetComponentsInChildren<Joystick>(true);
         ScaleGUI(GameStatus.guiMult);
     }

@@ -18,7 +18,7 @@ public partial class GUITextureSelector : UnityEngine.MonoBehaviour
     private UnityEngine.GUITexture gui;
     public virtual void Awake()
     {
-        gui = (UnityEngine.GUITexture) GetComponent<UnityEngine.GUITexture>();
+        gui = GetComponent<UnityEngine.GUITexture>();
         if (gui != null)
             SelectTexture();
     }
