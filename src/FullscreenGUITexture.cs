@@ -12,7 +12,7 @@ public partial class FullscreenGUITexture : UnityEngine.MonoBehaviour
     public bool inscribed = true;
     public UnityEngine.Camera onlySpecificCamera;
     private UnityEngine.GUITexture gui;
-    private float tK;
+    private float imageAspect;
     public virtual void Start()
     {
         // Centre of the viewport. A zero x/y scale leaves pixelInset alone to set the on-screen
@@ -28,7 +28,7 @@ public partial class FullscreenGUITexture : UnityEngine.MonoBehaviour
             gui.pixelInset = inset;
         }
         // Aspect ratio of the image, e.g. 1024x512 gives 2.
-        tK = gui.pixelInset.width / gui.pixelInset.height;
+        imageAspect = gui.pixelInset.width / gui.pixelInset.height;
         SetTexture();
     }
 
@@ -46,9 +46,9 @@ public partial class FullscreenGUITexture : UnityEngine.MonoBehaviour
         float width = UnityEngine.Screen.width;
         float height = UnityEngine.Screen.height;
         float screenAspect = width / height;
-        // Inscribed on a 1920x1080 screen with tK 1.33: height fills, giving a 1440x1080 rect at
+        // Inscribed on a 1920x1080 screen with imageAspect 1.33: height fills, giving a 1440x1080 rect at
         // (-720, -540). Otherwise the width fills.
-        gui.pixelInset = !(inscribed ? screenAspect > tK : screenAspect < tK) ? new UnityEngine.Rect(-UnityEngine.Screen.width * 0.5f, -(UnityEngine.Screen.width / tK) * 0.5f, UnityEngine.Screen.width, UnityEngine.Screen.width / tK) : new UnityEngine.Rect(-UnityEngine.Screen.height * tK * 0.5f, -UnityEngine.Screen.height * 0.5f, UnityEngine.Screen.height * tK, UnityEngine.Screen.height);
+        gui.pixelInset = !(inscribed ? screenAspect > imageAspect : screenAspect < imageAspect) ? new UnityEngine.Rect(-UnityEngine.Screen.width * 0.5f, -(UnityEngine.Screen.width / imageAspect) * 0.5f, UnityEngine.Screen.width, UnityEngine.Screen.width / imageAspect) : new UnityEngine.Rect(-UnityEngine.Screen.height * imageAspect * 0.5f, -UnityEngine.Screen.height * 0.5f, UnityEngine.Screen.height * imageAspect, UnityEngine.Screen.height);
     }
 
     public virtual void Main()
