@@ -2,11 +2,11 @@ using UnityEngine;
 using Xunit;
 
 // The engine's state is static, so every test sits in this one class, runs alone and sets what it reads.
-public class JobTests
+public class ScriptTests
 {
     private readonly GameStatus gameStatus;
 
-    public JobTests()
+    public ScriptTests()
     {
         GameObject.all.Clear();
         Screen.SetResolution(1920, 1080, true);
